@@ -99,7 +99,14 @@ namespace Demo.WindowsForms
             serialPort.DataBits = 8;
             serialPort.Parity = Parity.None;
             serialPort.StopBits = System.IO.Ports.StopBits.One;
-            serialPort.DiscardNull = false;
+            try
+            {
+                serialPort.DiscardNull = false;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no DiscardNull setter; it never discards null bytes, as false asks.
+            }
 
             imageRedDot = Resources.Red_Dot;
             msRedDot = new MemoryStream();
@@ -617,11 +624,11 @@ namespace Demo.WindowsForms
                     {
                         /// DISTANCE CALCULATION
                         double jarak = Math.Acos(Math.Sin(HomeLatLng.Lat * DEGTORAD) * Math.Sin(currentMarker.Position.Lat * DEGTORAD) + Math.Cos(HomeLatLng.Lat * DEGTORAD) * Math.Cos(currentMarker.Position.Lat * DEGTORAD) * Math.Cos((HomeLatLng.Lng - currentMarker.Position.Lng) * DEGTORAD));
-                        if (language == LanguageIndex.korean)
+                        if (language == KOR)
                         {
                             currentMarker.ToolTipText = "위도: " + currentMarker.Position.Lat.ToString("N7") + "\n" + "경도: " + currentMarker.Position.Lng.ToString("N7");
                         }
-                        else if (language == LanguageIndex.english)
+                        else if (language == ENG)
 
                         {
                             currentMarker.ToolTipText = "Lat: " + currentMarker.Position.Lat.ToString("N7") + "\n" + "Lon: " + currentMarker.Position.Lng.ToString("N7");

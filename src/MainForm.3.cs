@@ -349,6 +349,7 @@ namespace Demo.WindowsForms
                                         FCData.iBus_SwA = RxBuf[13];
                                         FCData.iBus_SwC = RxBuf[14];
                                         FCData.iBus_FailSafe = RxBuf[15];
+                                        FCData.HomePosFlag = RxBuf[16];
 
                                         CurrentLatLng = new PointLatLng(FCData.Latitude, FCData.Longitude);
 

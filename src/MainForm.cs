@@ -19,6 +19,7 @@ using GMap.NET.Projections;
 using GMap.NET.CacheProviders;
 
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace Demo.WindowsForms
 {

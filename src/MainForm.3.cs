@@ -200,6 +200,9 @@ namespace Demo.WindowsForms
                         Thread.Sleep(1);
                     }
                     this.serialPort.Read(this.RxBufByte, 0, 1);
+                    // Mono's controls may be touched only on the UI thread, so the work is done there.
+                    Invoke((MethodInvoker)delegate
+                    {
 
                     if (checkBoxEnableTerminal.Checked)
                     {
@@ -460,6 +463,7 @@ namespace Demo.WindowsForms
                             RxCount = 0;
                             break;
                     }
+                    });
                 }
             }
             catch
@@ -518,6 +522,9 @@ namespace Demo.WindowsForms
                     continue;
                 }
 
+                // Mono's controls may be touched only on the UI thread, so the work is done there.
+                Invoke((MethodInvoker)delegate
+                {
                 IsNewDataReceivedSensors = false;
                 // RxBuf[2] is read now, not at the time the flag was set, so it shows the id of
                 // the most recent frame.
@@ -585,6 +592,7 @@ namespace Demo.WindowsForms
 
                 GraphSensors.Invalidate();
                 GraphSensors.AxisChange();
+                });
             }
         }
 

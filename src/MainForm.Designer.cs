@@ -1280,12 +1280,14 @@ namespace Demo.WindowsForms
             this.checkBoxFailSafeAlertOff.Text = "Fail-safe 경고음 끄기";
             this.checkBoxFailSafeAlertOff.CheckedChanged += this.checkBoxFailSafeAlertOff_CheckedChanged;
             // MainForm
-            this.ClientSize = new System.Drawing.Size(1280, 800);
+            this.ClientSize = new System.Drawing.Size(1240, 960);
             this.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.panelGCSMenu, this.MainMap, this.splitter1, this.panelMapMenu, this.panel4, this.panel2 });
             this.Text = "Ground Station";
             this.Load += this.MainForm_Load;
             this.FormClosed += this.MainForm_FormClosed;
+            // The link check updates controls, so its timer ticks on the UI thread.
+            this.timerCheckComm.SynchronizingObject = this;
             ((System.ComponentModel.ISupportInitialize)(this.trackBar1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.tableLayoutPanel1.ResumeLayout(false);

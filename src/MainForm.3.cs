@@ -697,6 +697,9 @@ namespace Demo.WindowsForms
             label8.Text = label5.Text = "Serial Closed...";
             label8.BackColor = label5.BackColor = Color.Black;
 
+            // Mono ends the process when an abort hits a thread that is handling an exception, as
+            // the reader does once the port is closed: it is given the time to end by itself.
+            ThreadGetAHRS.Join(500);
             if (ThreadGetAHRS.IsAlive == true)
                 ThreadGetAHRS.Abort();
             if (ThreadDrawGraph.IsAlive == true)

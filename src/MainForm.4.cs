@@ -244,8 +244,14 @@ namespace Demo.WindowsForms
 
             // Stop threads by aborting it.
             if (ThreadDrawGraph != null && ThreadDrawGraph.IsAlive) ThreadDrawGraph.Abort();
-            // Both threads are stopped by Abort, whatever point they have reached.
+            // Both threads are stopped by Abort; the reader first gets the time to end by itself,
+            // as in initClosePort.
+            if (ThreadGetAHRS != null && ThreadGetAHRS.IsAlive) ThreadGetAHRS.Join(500);
             if (ThreadGetAHRS != null && ThreadGetAHRS.IsAlive) ThreadGetAHRS.Abort();
+            // Mono plays a looping alarm on a thread of its own that would keep the program alive.
+            CommFailAlert.Stop();
+            LowBattAlert.Stop();
+            FailSafeAlert.Stop();
 
             // Close the marker image streams.
             msRedDot.Close();

@@ -273,7 +273,6 @@ namespace GMap.NET.WindowsForms
             g.SmoothingMode = SmoothingMode.AntiAlias;
             foreach (var o in Overlays)
             {
-                o.Control = this;
                 o.Render(g, this);
             }
             if (!SelectedArea.IsEmpty)

@@ -864,7 +864,6 @@ namespace Demo.WindowsForms
             // label38
             this.label38.Location = new System.Drawing.Point(600, 206);
             this.label38.Size = new System.Drawing.Size(173, 16);
-            this.label38.Text = "Alt rows: not in use";
             // GraphSensors
             this.GraphSensors.Location = new System.Drawing.Point(6, 28);
             this.GraphSensors.Size = new System.Drawing.Size(588, 272);

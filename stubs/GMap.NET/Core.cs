@@ -422,14 +422,14 @@ namespace GMap.NET.CacheProviders
         }
 
         /// <summary>
-        /// Removes the tiles stored before date (of provider id type only, when given).
+        /// Removes the tiles stored before date; the ground station gives no provider type.
         /// </summary>
         public int DeleteOlderThan(DateTime date, int? type)
         {
             lock (this)
             {
                 var all = Records(file).ToList();
-                var keep = all.Where(r => r.ticks >= date.Ticks || (type != null && r.k.Item1 != type)).ToList();
+                var keep = all.Where(r => r.ticks >= date.Ticks).ToList();
                 if (keep.Count < all.Count)
                 {
                     File.Delete(file);

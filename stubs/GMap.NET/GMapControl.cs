@@ -138,7 +138,7 @@ namespace GMap.NET.WindowsForms
             return new Point((int)Math.Max(-1e6, Math.Min(1e6, a.x - c.x + Width / 2.0)), (int)Math.Max(-1e6, Math.Min(1e6, a.y - c.y + Height / 2.0)));
         }
 
-        internal GMapRoute Project(GMapRoute r)
+        internal T Project<T>(T r) where T : GMapRoute
         {
             r.Local = r.Points.Select(ToLocal).ToArray();
             return r;
@@ -294,7 +294,7 @@ namespace GMap.NET.WindowsForms
             var hits = new List<object>();
             foreach (var o in Overlays)
             {
-                hits.AddRange(o.Routes.Concat(o.Polygons).Where(r => r.IsHitTestVisible && Project(r).Hit(p)));
+                hits.AddRange(o.Polygons.Where(r => r.IsHitTestVisible && Project(r).Hit(p)));
                 hits.AddRange(o.Markers.Where(m => m.IsVisible && m.IsHitTestVisible && Place(m).Contains(p)));
             }
             return hits;
@@ -306,13 +306,9 @@ namespace GMap.NET.WindowsForms
             {
                 (enter ? OnMarkerEnter : OnMarkerLeave)?.Invoke(m);
             }
-            else if (h is GMapPolygon p)
-            {
-                (enter ? OnPolygonEnter : OnPolygonLeave)?.Invoke(p);
-            }
             else
             {
-                (enter ? OnRouteEnter : OnRouteLeave)?.Invoke((GMapRoute)h);
+                (enter ? OnPolygonEnter : OnPolygonLeave)?.Invoke((GMapPolygon)h);
             }
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for GMap.NET's overlays, markers, polygons, routes and tooltips, written from the
+// Stand-in for GMap.NET's overlays, markers, polygons and tooltips, written from the
 // ground station's calls only.
 using System;
 using System.Collections;
@@ -9,7 +9,7 @@ using GMap.NET.WindowsForms.ToolTips;
 
 namespace GMap.NET.WindowsForms
 {
-    public enum MarkerTooltipMode { OnMouseOver, Never, Always }
+    public enum MarkerTooltipMode { OnMouseOver, Always }
 
     /// <summary>
     /// A list that other threads may change while the map paints: enumeration walks a copy,
@@ -30,11 +30,6 @@ namespace GMap.NET.WindowsForms
         public int Count
         {
             get { lock (items) return items.Count; }
-        }
-
-        public T this[int i]
-        {
-            get { lock (items) return items[i]; }
         }
 
         public void Add(T item)
@@ -82,7 +77,6 @@ namespace GMap.NET.WindowsForms
         internal GMapControl Control;
         public readonly GMapList<GMapMarker> Markers;
         public readonly GMapList<GMapPolygon> Polygons;
-        public readonly GMapList<GMapRoute> Routes;
 
         public GMapOverlay() : this(null)
         {
@@ -93,7 +87,6 @@ namespace GMap.NET.WindowsForms
             Id = id;
             Markers = new GMapList<GMapMarker>(m => m.Overlay = this, Changed);
             Polygons = new GMapList<GMapPolygon>(p => { }, Changed);
-            Routes = new GMapList<GMapRoute>(r => { }, Changed);
         }
 
         void Changed() => Control?.Repaint();
@@ -102,12 +95,11 @@ namespace GMap.NET.WindowsForms
         {
             Markers.Clear();
             Polygons.Clear();
-            Routes.Clear();
         }
 
         internal void Render(Graphics g, GMapControl c)
         {
-            foreach (var r in Routes.Concat(Polygons))
+            foreach (var r in Polygons)
             {
                 c.Project(r).Render(g);
             }
@@ -197,23 +189,6 @@ namespace GMap.NET.WindowsForms
                 g.DrawLines(Stroke, Local);
             }
         }
-
-        // Within 5 px of a segment.
-        internal virtual bool Hit(Point p)
-        {
-            for (int i = 1; i < Local.Length; i++)
-            {
-                Point a = Local[i - 1], b = Local[i];
-                double dx = b.X - a.X, dy = b.Y - a.Y, l = dx * dx + dy * dy;
-                double t = l == 0 ? 0 : Math.Max(0, Math.Min(1, ((p.X - a.X) * dx + (p.Y - a.Y) * dy) / l));
-                double ex = a.X + t * dx - p.X, ey = a.Y + t * dy - p.Y;
-                if (ex * ex + ey * ey <= 25)
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
     }
 
     public class GMapPolygon : GMapRoute
@@ -238,7 +213,7 @@ namespace GMap.NET.WindowsForms
         }
 
         // Inside, by ray casting.
-        internal override bool Hit(Point p)
+        internal bool Hit(Point p)
         {
             bool inside = false;
             for (int i = 0, j = Local.Length - 1; i < Local.Length; j = i++)

@@ -19,8 +19,9 @@ runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//'
 data=$(mktemp -d)
 trap 'rm -rf "$data"' EXIT
 set +e
+# HOME too: Mono's file dialog keeps its last folder in ~/.mono, and a gone one fails it.
 MONO_IOMAP=all http_proxy=http://127.0.0.1:9 XDG_DATA_HOME="$data" \
-    xvfb-run -a -n $((100 + RANDOM % 900)) timeout 480 env LD_PRELOAD="$PWD/stubs/ptyshim/ptyshim.so" \
+    xvfb-run -a -n $((100 + RANDOM % 900)) timeout 480 env LD_PRELOAD="$PWD/stubs/ptyshim/ptyshim.so" HOME="$data" \
     mono "$runner" tests/GroundStation.Tests/bin/Debug/net48/GroundStation.Tests.dll -parallel none -noshadow \
     2>&1 | tee "$data/out.txt"
 rc=${PIPESTATUS[0]}

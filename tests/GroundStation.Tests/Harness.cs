@@ -28,6 +28,8 @@ namespace GroundStation.Tests
         static readonly List<string> boxes = new List<string>();
         // Buttons for the next boxes, in order; OK when empty.
         public static readonly ConcurrentQueue<DialogResult> Answers = new ConcurrentQueue<DialogResult>();
+        // Paths typed into the next file dialogs, in order; Cancel when empty.
+        public static readonly ConcurrentQueue<string> Files = new ConcurrentQueue<string>();
 
         static Ui()
         {
@@ -68,11 +70,22 @@ namespace GroundStation.Tests
             marshal = c;
         }
 
-        // Mono keeps a message box's text in a private field of its MessageBoxForm.
+        // Mono keeps a message box's text in a private field of its MessageBoxForm, and a file
+        // dialog's name box and Open/Save button in its FileDialog, the owner of its form. The
+        // newest form is the one in front.
         static void CloseModal()
         {
-            foreach (Form f in Application.OpenForms)
+            foreach (Form f in Application.OpenForms.Cast<Form>().Reverse())
             {
+                var dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) as FileDialog;
+                if (f.Visible && dialog != null)
+                {
+                    // Clicked after this tick, so that the next ticks close a box that the click opens.
+                    bool file = Files.TryDequeue(out string path);
+                    Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                    marshal.BeginInvoke((MethodInvoker)Field<Button>(dialog, file ? "openSaveButton" : "cancelButton").PerformClick);
+                    return;
+                }
                 var field = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 var licence = f as Demo.WindowsForms.Forms.Message;
                 if (f.Visible && (field != null || licence != null))
@@ -85,6 +98,11 @@ namespace GroundStation.Tests
                     return;
                 }
             }
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         // The texts of the boxes closed since the last call.

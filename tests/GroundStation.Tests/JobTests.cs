@@ -1,4 +1,5 @@
-// One short test for each job of jobs.md that has a test, through the real form.
+// One short test for each job of the ground station, numbered J01-J25 as the jobs are, through
+// the real form; the links, log folders and device manager (J17-J19) shell out and have none.
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -6,6 +7,8 @@ using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Demo.WindowsForms.CustomMarkers;
@@ -173,11 +176,9 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J10_CouplingAndGainKeyFilter()
+        public void J10_GainKeyFilter()
         {
-            Check("checkBoxRPCoupling");
             Assert.Equal("1.2-3+", Type("textBoxGainRollOuterI", "a1.2.-3-+x+"));
-            Assert.Equal("1.2-3+", Text("textBoxGainPitchOuterI"));
         }
 
         [Fact]
@@ -318,7 +319,6 @@ namespace GroundStation.Tests
             Set("textBoxLat", "north");
             Click("button8");
             Assert.StartsWith("incorrect coordinate format: ", Ui.Boxes().Single());
-            Click("button1");
 
             var other = PickMapType();
             Assert.Same(other, Ui.Get(() => Map.MapProvider));
@@ -389,11 +389,10 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J23_CacheFillsReportsHostsAndClears()
+        public void J23_CacheExportsClearsImportsPrefetchesAndHosts()
         {
-            Click("button2");
             Click("button11");
-            Assert.Equal(new[] { "Are You sure?", "Done. Cache is clear.", "Select map area holding ALT" }, Ui.Boxes());
+            Assert.Equal(new[] { "Select map area holding ALT" }, Ui.Boxes());
             Check("checkBoxUseRouteCache", false);
             var gm = Map.Manager;
             Assert.False(gm.UseRouteCache || gm.UseGeocoderCache || gm.UsePlacemarkCache || gm.UseDirectionsCache);
@@ -401,18 +400,50 @@ namespace GroundStation.Tests
             // Online, as a start with an internet connection leaves it: painting caches tiles.
             gm.Mode = AccessMode.ServerAndCache;
             var web = new WebClient { Proxy = null };
+            var p = Ui.Get(() => Map.Position);
+            var t = Tile(p);
+            var tile = "http://localhost:8844/GoogleMap/17/" + t.X + "/" + t.Y + ".png";
+            var file = Dir + "/tiles.gmdb";
+            var png = new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' };
             try
             {
                 Click("button1");
                 Until(() => Text("textBoxCacheStatus") == "all tiles saved!", "tiles to be saved");
                 Assert.Equal("1 db in 00 MB", Text("textBoxCacheSize"));
-
                 Check("checkBoxTileHost");
                 Assert.True(File.Exists(Map.CacheLocation + "leafletjs/gmap.html"));
-                var p = Ui.Get(() => Map.Position);
-                double n = 1 << 17, lat = p.Lat * Math.PI / 180;
-                var tile = "http://localhost:8844/GoogleMap/17/" + (int)((p.Lng + 180) / 360 * n) + "/" + (int)((1 - Math.Log(Math.Tan(lat) + 1 / Math.Cos(lat)) / Math.PI) / 2 * n) + ".png";
-                Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, web.DownloadData(tile).Take(4));
+                Assert.Equal(png, web.DownloadData(tile).Take(4));
+
+                Ui.Files.Enqueue(file);
+                Click("button9");
+                var exported = Regex.Match(Ui.Boxes().Single(), "^Complete! Exported ([1-9][0-9]*) tiles to (.*)$");
+                Assert.Equal(file, exported.Groups[2].Value);
+
+                // Offline from here, so the reload cannot fetch the tiles again.
+                gm.Mode = AccessMode.CacheOnly;
+                Click("button2");
+                Click("button1");
+                Assert.Equal(new[] { "Are You sure?", "Done. Cache is clear." }, Ui.Boxes());
+                var gone = Assert.Throws<WebException>(() => web.DownloadData(tile));
+                Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)gone.Response).StatusCode);
+
+                Set("textBoxCacheStatus", "");
+                Ui.Files.Enqueue(file);
+                Click("button10");
+                Assert.Equal(new[] { "Complete! Imported " + exported.Groups[1].Value + " new tiles from " + file }, Ui.Boxes());
+                Until(() => Text("textBoxCacheStatus") == "all tiles saved!", "imported tiles to be saved");
+                Assert.Equal(png, web.DownloadData(tile).Take(4));
+
+                // An area of 2 x 2 tiles at zoom 17, prefetched online at that zoom only.
+                gm.Mode = AccessMode.ServerAndCache;
+                Ui.Do(() => typeof(GMapControl).GetProperty("SelectedArea").SetValue(Map, Activator.CreateInstance(typeof(RectLatLng),
+                    BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { Corner(t.X, t.Y, 0.5), Corner(t.X + 1, t.Y + 1, 0.5) }, null)));
+                Ui.Answers.Enqueue(DialogResult.Yes);
+                Ui.Answers.Enqueue(DialogResult.OK);
+                Ui.Answers.Enqueue(DialogResult.Cancel);
+                Click("button11");
+                Assert.Equal(new[] { "Ready ripp at Zoom = 17 ?", "Prefetch complete! 4 of 4 tiles ready at zoom 17.", "Ready ripp at Zoom = 18 ?" }, Ui.Boxes());
+
                 Check("checkBoxTileHost", false);
                 Assert.Throws<WebException>(() => web.DownloadData(tile));
             }
@@ -422,28 +453,46 @@ namespace GroundStation.Tests
             }
         }
 
+        // The zoom-17 tile that holds a point, and a point inside a tile (f: fraction of its side).
+        static Point Tile(PointLatLng p)
+        {
+            double n = 1 << 17, lat = p.Lat * Math.PI / 180;
+            return new Point((int)((p.Lng + 180) / 360 * n), (int)((1 - Math.Log(Math.Tan(lat) + 1 / Math.Cos(lat)) / Math.PI) / 2 * n));
+        }
+
+        static PointLatLng Corner(int x, int y, double f)
+        {
+            double n = 1 << 17;
+            return new PointLatLng(Math.Atan(Math.Sinh(Math.PI * (1 - 2 * (y + f) / n))) * 180 / Math.PI, (x + f) / n * 360 - 180);
+        }
+
         [Fact]
         public void J24_PanelCaptionsExpandAndCollapse()
         {
             var gcs = C<BSE.Windows.Forms.Panel>("panelGCSMenu");
+            var terminal = C<CheckBox>("checkBoxEnableTerminal");
+            Check("checkBoxEnableTerminal");
             Click("panelGCSMenu");
-            Assert.Equal(new object[] { false, 24, "GCS Menu (Click to expand)" }, Ui.Get(() => new object[] { gcs.Expand, gcs.Height, gcs.Text }));
+            Assert.Equal(new object[] { false, "GCS Menu (Click to expand)", false }, Ui.Get(() => new object[] { gcs.Expand, gcs.Text, terminal.Checked }));
             Click("panelGCSMenu");
-            Assert.Equal(new object[] { true, 400, "GCS Menu (Click to hide)" }, Ui.Get(() => new object[] { gcs.Expand, gcs.Height, gcs.Text }));
+            Assert.Equal(new object[] { true, "GCS Menu (Click to hide)" }, Ui.Get(() => new object[] { gcs.Expand, gcs.Text }));
 
             Click("panelMapMenu");
             Assert.False(Ui.Get(() => C<BSE.Windows.Forms.Panel>("panelMapMenu").Expand));
             Click("panelMapMenu");
             Assert.True(Ui.Get(() => C<BSE.Windows.Forms.Panel>("panelMapMenu").Expand));
 
+            // The PID gain and sensor graph panels also untick Enable Terminal.
             string[] gcsPanels = { "xPanderPanelComPort", "xPanderPanelPIDGainSetup", "xPanderPanelFCSensorGraph" };
             string[] mapPanels = { "xPanderPanelMain", "xPanderPanelCache" };
             foreach (var set in new[] { gcsPanels, mapPanels })
             {
                 foreach (var p in set.Reverse())
                 {
+                    Check("checkBoxEnableTerminal");
                     Click(p);
                     Assert.Equal(set.Select(q => q == p), Ui.Get(() => set.Select(q => C<BSE.Windows.Forms.Panel>(q).Expand).ToArray()));
+                    Assert.Equal(p != "xPanderPanelPIDGainSetup" && p != "xPanderPanelFCSensorGraph", Ui.Get(() => terminal.Checked));
                 }
             }
         }

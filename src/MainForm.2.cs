@@ -231,8 +231,8 @@ namespace Demo.WindowsForms
             PointPairListSensors2.Capacity = (int)MaxSampleCount;
 
             // Y Sclae set up
-            GraphPaneSensors.YAxis.Scale.Min = 2000;
-            GraphPaneSensors.YAxis.Scale.Max = -2000;
+            GraphPaneSensors.YAxis.Scale.Min = -2000;
+            GraphPaneSensors.YAxis.Scale.Max = 2000;
 
             this.GraphSensors.AxisChange();
             this.GraphSensors.Invalidate();

@@ -225,6 +225,7 @@ namespace GroundStation.Tests
             var pane = Ui.Get(() => C<ZedGraphControl>("GraphSensors").GraphPane);
             var line1 = C<PointPairList>("PointPairListSensors1");
             var line2 = C<PointPairList>("PointPairListSensors2");
+            Assert.Equal(new[] { -2000.0, 2000 }, Ui.Get(() => new[] { pane.YAxis.Scale.Min, pane.YAxis.Scale.Max }));
             Check("radioButtonYawAndRef");
             Ui.Do(() =>
             {

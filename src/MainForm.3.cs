@@ -322,9 +322,11 @@ namespace Demo.WindowsForms
                                         RotateAngle = FCData.YawPosition;
 
                                         // Starts from a fresh copy of the unrotated image each
-                                        // time, so rotations do not build up from frame to frame.
-                                        bitmapDroneMarker = new Bitmap(imageDroneMarker);
-                                        bitmapDroneMarker = this.rotateImage(bitmapDroneMarker, RotateAngle);
+                                        // time, so rotations do not build up from frame to frame;
+                                        // the copy is freed once rotated.
+                                        Bitmap previousDroneMarker = bitmapDroneMarker;
+                                        using (Bitmap copy = new Bitmap(imageDroneMarker))
+                                            bitmapDroneMarker = this.rotateImage(copy, RotateAngle);
 
                                         // The marker uses the position from the last GPS frame (id
                                         // 17); this frame carries no position.
@@ -333,6 +335,8 @@ namespace Demo.WindowsForms
                                         // is removed before the new one is added.
                                         if (currentPositionMarker.Markers.Count != 0)
                                             currentPositionMarker.Markers.Clear();
+                                        // The old icon's rotated bitmap is no longer drawn.
+                                        previousDroneMarker?.Dispose();
                                         if (language == 0)
                                             currentPosition.ToolTipText = "고도: " + FCData.Barometer.ToString() + " M\n위도: " + FCData.Latitude.ToString("N7") + "\n경도: " + FCData.Longitude.ToString("N7");
                                         else if (language == 1)

@@ -720,6 +720,7 @@ namespace Demo.WindowsForms
             g.TranslateTransform(-(float)b.Width / 2, -(float)b.Height / 2);
             //draw passed in image onto graphics object
             g.DrawImage(b, new Point(0, 0));
+            g.Dispose();
             return returnBitmap;
         }
 

@@ -80,6 +80,12 @@ namespace GroundStation.Tests
                 Assert.Equal(new PointLatLng(37.5, 127.25), drone.Position);
                 Assert.Equal("고도: 12.5 M\n위도: 37.5000000\n경도: 127.2500000", drone.ToolTipText);
             });
+
+            // The next frame's icon replaces this one and frees its bitmap.
+            var first = Ui.Get(() => C<Bitmap>("bitmapDroneMarker"));
+            Fc(Attitude(0, 0, 0, 130));
+            Until(() => Text("labelAltitude") == "13", "second attitude");
+            Assert.Throws<ArgumentException>(() => Ui.Get(() => first.Width));
         }
 
         [Fact]

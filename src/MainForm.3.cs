@@ -430,6 +430,7 @@ namespace Demo.WindowsForms
                                             HomeLatLng = CurrentLatLng;
                                             polygons.Clear();
                                             polygons.Markers.Add(home);
+                                            homeMarker = home;
                                         }
                                         else
                                         {
@@ -448,9 +449,10 @@ namespace Demo.WindowsForms
                                         }
 
                                         // Caps the trail at 20 markers: once a frame adds the 21st
-                                        // marker, the oldest one is dropped.
+                                        // marker, the oldest one is dropped, but never the home
+                                        // marker that stands first.
                                         if (polygons.Markers.Count > 20)
-                                            polygons.Markers.RemoveAt(0);
+                                            polygons.Markers.RemoveAt(polygons.Markers.First() == homeMarker ? 1 : 0);
 
                                         if (checkBoxDroneCenterFix.Checked)
                                         {

@@ -33,6 +33,8 @@ namespace Demo.WindowsForms
 
         // List of markers to display
         GMapMarker currentMarker;
+        // The home marker, first in the trail overlay once home is set
+        GMapMarker homeMarker;
         /// <summary>
         /// PointLatLng is a struct, so CurrentLatLng and HomeLatLng hold the default coordinate
         /// value from construction until assigned, never null.

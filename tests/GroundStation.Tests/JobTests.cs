@@ -105,6 +105,7 @@ namespace GroundStation.Tests
             Fc(Enumerable.Repeat(Gps(37.5, 127.001, 1150, 1, 2, 3, 0), 24).ToArray());
             Until(() => Text("labelFailSafe") == "Warning!!! Failsafe Activated!!!!!(3)", "fail-safe");
             Until(() => Ui.Get(() => C<GMapOverlay>("polygons").Markers.Count) == 20, "trail of 20");
+            Ui.Do(() => Assert.Equal(home, C<GMapOverlay>("polygons").Markers.First().Position));
             Assert.Equal(88.22, double.Parse(Text("labelDistToHome")), 1);
             Ui.Do(() => Assert.Equal(home, Map.Position));
         }

@@ -440,7 +440,7 @@ namespace Demo.WindowsForms
                                             // Great-circle distance by the spherical law of
                                             // cosines, using an earth radius of 6371 km, with the
                                             // result in metres.
-                                            DistanceToHome = Math.Acos(Math.Sin(HomeLatLng.Lat * DEGTORAD) * Math.Sin(FCData.Latitude * DEGTORAD) + Math.Cos(HomeLatLng.Lat * DEGTORAD) * Math.Cos(FCData.Latitude * DEGTORAD) * Math.Cos((HomeLatLng.Lng - FCData.Longitude) * DEGTORAD)) * 6371 * 1000;
+                                            DistanceToHome = Math.Acos(Math.Min(1, Math.Sin(HomeLatLng.Lat * DEGTORAD) * Math.Sin(FCData.Latitude * DEGTORAD) + Math.Cos(HomeLatLng.Lat * DEGTORAD) * Math.Cos(FCData.Latitude * DEGTORAD) * Math.Cos((HomeLatLng.Lng - FCData.Longitude) * DEGTORAD))) * 6371 * 1000;
                                             // The label turns green only for a positive distance;
                                             // a zero distance leaves the previous color.
                                             if (DistanceToHome > 0)

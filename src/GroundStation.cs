@@ -48,6 +48,11 @@ namespace Demo.WindowsForms
     /// Static, so one flag is shared by every MainForm instance.
     /// </summary>
     static bool IsNewDataReceivedSensors = false;
+    /// <summary>
+    /// The id of the frame that set IsNewDataReceivedSensors, kept because RxBuf[2] may already
+    /// hold the next frame's id when DrawGraph runs.
+    /// </summary>
+    static byte NewDataFrameId = 0;
 
     /// <summary>
     /// Each Ref field holds the setpoint for the measured field of the same name.

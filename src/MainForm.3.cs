@@ -317,6 +317,7 @@ namespace Demo.WindowsForms
 
                                         // Tells DrawGraph that a new attitude sample is ready;
                                         // DrawGraph clears the flag after plotting it.
+                                        NewDataFrameId = RxBuf[2];
                                         IsNewDataReceivedSensors = true;
 
                                         RotateAngle = FCData.YawPosition;
@@ -532,9 +533,9 @@ namespace Demo.WindowsForms
                 Invoke((MethodInvoker)delegate
                 {
                 IsNewDataReceivedSensors = false;
-                // RxBuf[2] is read now, not at the time the flag was set, so it shows the id of
-                // the most recent frame.
-                switch (RxBuf[2])
+                // The id of the frame that set the flag, not RxBuf[2], which may already hold the
+                // next frame's id.
+                switch (NewDataFrameId)
                 {
                     case 16:
                         // The first series shows the selected quantity. The combined modes show

@@ -338,9 +338,9 @@ namespace Demo.WindowsForms
                                             currentPositionMarker.Markers.Clear();
                                         // The old icon's rotated bitmap is no longer drawn.
                                         previousDroneMarker?.Dispose();
-                                        if (language == 0)
+                                        if (language == KOR)
                                             currentPosition.ToolTipText = "고도: " + FCData.Barometer.ToString() + " M\n위도: " + FCData.Latitude.ToString("N7") + "\n경도: " + FCData.Longitude.ToString("N7");
-                                        else if (language == 1)
+                                        else if (language == ENG)
                                             currentPosition.ToolTipText = "Alt: " + FCData.Barometer.ToString() + " M\nLat: " + FCData.Latitude.ToString("N7") + "\nLng: " + FCData.Longitude.ToString("N7");
                                         currentPosition.ToolTipMode = MarkerTooltipMode.Always;
                                         currentPositionMarker.Markers.Add(currentPosition);

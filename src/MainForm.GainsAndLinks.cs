@@ -68,12 +68,12 @@ namespace Demo.WindowsForms
                 }
 
                 // On a parse failure nothing is written to the port or the log. If language is
-                // neither 0 nor 1, the method still returns, but no message is shown.
+                // neither KOR nor ENG, the method still returns, but no message is shown.
                 if (error == true)
                 {
-                    if (language == 0)
+                    if (language == KOR)
                         System.Windows.Forms.MessageBox.Show("보내려는 게인에 문제가 있습니다.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                    else if (language == 1)
+                    else if (language == ENG)
                         System.Windows.Forms.MessageBox.Show("Something wrong in PID gain.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 
                     return;
@@ -160,9 +160,9 @@ namespace Demo.WindowsForms
         /// </summary>
         private void buttonLicense_Click(object sender, EventArgs e)
         {
-            if(language == 0)
+            if(language == KOR)
                 System.Windows.Forms.MessageBox.Show("+++++ End User License Agreement V1.0 +++++\n\n1. 본 소프트웨어는 WELNOVEX PaulK가 제작한 강의용 GCS임.\n2. 본 소프트웨어는 드론과의 통신을 위해 FC↔GCS 통신 프로토콜 v0.9.1의 메시지 프레임을 따름.\n3. 본 소프트웨어의 목적은 드론의 상태를 눈으로 확인하기 위함임.\n4. 본 소프트웨어는 데이터 포스트 프로세싱용으로 적합하지 않음.\n5. 본 소프트웨어는 유료로 판매되거나 상업적으로 사용될 수 없음.\n6. 본 소프트웨어를 사용하다 발생하는 모든 문제는 사용자의 책임임.\n7. 본 소프트웨어는 비영리 목적으로 어디서든 사용할 수 있음.\n8. 본 소프트웨어의 맵 기능 사용시 인터넷 연결을 필요로 하며 사용하는 인터넷 환경에 따라 데이터 요금이 발생할 수 있음.\n9. 본 소프트웨어에서 사용되는 맵은 Gmap.net에서 제공하는 Google map이며 맵상의 정보가 정확하지 않을 수 있음.\n\n본 프로그램을 사용 시 위의 항목에 동의한 것으로 간주함\n\n사용된 라이브러리: Gmap.net, ZedGraph, BSE.Windows.Forms\n\nCopyright(c) 2020, PaulK\n", "End User License Agreement", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
-            else if(language == 1)
+            else if(language == ENG)
                 System.Windows.Forms.MessageBox.Show("+++++ End User License Agreement V1.0 +++++\n\n1. This software is a GCS for drone video course developed by WELNOVEX PaulK.\n2. This software follows FC↔GCS communication protocol v0.9.1 to communicate with drones.\n3. The purpose of this software is to visually check the state of the drone.\n4. This software is not suitable for data post processing.\n5. This software cannot be sold for a fee or used commercially.\n6. Any problems arising from the use of this software are the responsibility of the user.\n7. This software can be used anywhere for non-commercial purposes.\n8. This software requires Internet connection when using the map function, and costs may be incurred depending on the Internet environment used.\n9. The map used in this software is a Google map provided by Gmap.net and the information on the map may be inaccurate.\n\nWhen using this software, you are deemed to have agreed to the above items.\n\nLibrary used: Gmap.net, ZedGraph, BSE.Windows.Forms\n\nCopyright(c) 2020, PaulK\n", "End User License Agreement", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
         }
 
@@ -206,9 +206,9 @@ namespace Demo.WindowsForms
 
                 if (error == true)
                 {
-                    if(language == 0)
+                    if(language == KOR)
                         System.Windows.Forms.MessageBox.Show("보내려는 게인에 문제가 있습니다.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                    else if(language == 1)
+                    else if(language == ENG)
                         System.Windows.Forms.MessageBox.Show("Something wrong in PID gain.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 
                     return;
@@ -281,9 +281,9 @@ namespace Demo.WindowsForms
 
                 if (error == true)
                 {
-                    if (language == 0)
+                    if (language == KOR)
                         System.Windows.Forms.MessageBox.Show("보내려는 게인에 문제가 있습니다.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                    else if (language == 1)
+                    else if (language == ENG)
                         System.Windows.Forms.MessageBox.Show("Something wrong in PID gain.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 
                     return;
@@ -356,9 +356,9 @@ namespace Demo.WindowsForms
 
                 if (error == true)
                 {
-                    if (language == 0)
+                    if (language == KOR)
                         System.Windows.Forms.MessageBox.Show("보내려는 게인에 문제가 있습니다.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                    else if (language == 1)
+                    else if (language == ENG)
                         System.Windows.Forms.MessageBox.Show("Something wrong in PID gain.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return;
                 }
@@ -430,9 +430,9 @@ namespace Demo.WindowsForms
 
                 if (error == true)
                 {
-                    if (language == 0)
+                    if (language == KOR)
                         System.Windows.Forms.MessageBox.Show("보내려는 게인에 문제가 있습니다.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                    else if (language == 1)
+                    else if (language == ENG)
                         System.Windows.Forms.MessageBox.Show("Something wrong in PID gain.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return;
                 }
@@ -662,9 +662,9 @@ namespace Demo.WindowsForms
 
             if (error == true)
             {
-                if(language == 0)
+                if(language == KOR)
                     System.Windows.Forms.MessageBox.Show("복사하려는 게인이 숫자가 아닙니다.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                else if(language == 1)
+                else if(language == ENG)
                     System.Windows.Forms.MessageBox.Show("The PID gain is not a number.", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
@@ -678,25 +678,25 @@ namespace Demo.WindowsForms
 
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if(language == 0)
+            if(language == KOR)
                 System.Diagnostics.Process.Start("https://store.example/products/kit");
-            else if(language == 1)
+            else if(language == ENG)
                 System.Diagnostics.Process.Start("https://store.example/products/kit");
         }
 
         private void linkLabelInflearnURL_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (language == 0)
+            if (language == KOR)
                 System.Diagnostics.Process.Start("https://courses.example/ko/drone-course");
-            else if (language == 1)
+            else if (language == ENG)
                 System.Diagnostics.Process.Start("https://courses.example/en/drone-course");
         }
 
         private void linkLabelMHIVEURL_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (language == 0)
+            if (language == KOR)
                 System.Diagnostics.Process.Start("https://store.example/products/board");
-            else if (language == 1)
+            else if (language == ENG)
                 System.Diagnostics.Process.Start("https://store.example/products/board");
         }
         #endregion UI EVENTS

@@ -42,13 +42,13 @@ namespace Demo.WindowsForms
             {
                 label5.BackColor = Color.Red;
 
-                // language 0 is Korean and 1 is English. Any other value shows no text.
-                if (this.language == 0)
+                // Any language other than KOR or ENG shows no text.
+                if (this.language == KOR)
                 {
                     label5.Text = "통신포트를 연결할 수 없습니다!!";
                     MessageBox.Show("통신포트를 연결할 수 없습니다!!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                else if (this.language == 1)
+                else if (this.language == ENG)
                 {
                     label5.Text = "Cannot open serial port!!";
                     MessageBox.Show("Cannot open serial port!!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -526,11 +526,11 @@ namespace Demo.WindowsForms
                 
                 if (gainError)
                 {
-                    if (this.language == 0)
+                    if (this.language == KOR)
                     {
                         MessageBox.Show("보내려는 게인에 문제가 있습니다.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-                    else if (this.language == 1)
+                    else if (this.language == ENG)
                     {
                         MessageBox.Show("Something wrong in PID gain.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -604,11 +604,11 @@ namespace Demo.WindowsForms
                 // optional newline.
                 if (this.textBoxSerialAsciiSend.Text == "")
                 {
-                    if (this.language == 0)
+                    if (this.language == KOR)
                     {
                         MessageBox.Show("보내려는 메시지에 문제가 있습니다.");
                     }
-                    else if (this.language == 1)
+                    else if (this.language == ENG)
                     {
                         MessageBox.Show("Something wrong in the message.");
                     }
@@ -628,11 +628,11 @@ namespace Demo.WindowsForms
                 // MCU로 전송하는 종료문자를 " "(공백문자)로 하므로.
                 if (this.textBoxSerialHexSend.Text == "")
                 {
-                    if (this.language == 0)
+                    if (this.language == KOR)
                     {
                         MessageBox.Show("보내려는 메시지에 문제가 있습니다.");
                     }
-                    else if (this.language == 1)
+                    else if (this.language == ENG)
                     {
                         MessageBox.Show("Something wrong in the message.");
                     }
@@ -679,11 +679,11 @@ namespace Demo.WindowsForms
                 }
                 catch
                 {
-                    if (this.language == 0)
+                    if (this.language == KOR)
                     {
                         MessageBox.Show("보낼 데이터가 0부터 ff 사이여야 함!");
                     }
-                    else if (this.language == 1)
+                    else if (this.language == ENG)
                     {
                         MessageBox.Show("The data should be between 0x00 to 0xff");
                     }
@@ -1049,11 +1049,11 @@ namespace Demo.WindowsForms
                 this.LineItemSensors2.Line.Width = 2.0f;
                 this.panelGCSMenu.Size = new Size(779, 650);
 
-                if (this.language == 0)
+                if (this.language == KOR)
                 {
                     this.btnGraphExpand.Text = "그래프 작게보기";
                 }
-                else if (this.language == 1)
+                else if (this.language == ENG)
                 {
                     this.btnGraphExpand.Text = "Reduce graph";
                 }
@@ -1065,11 +1065,11 @@ namespace Demo.WindowsForms
                 this.LineItemSensors2.Line.Width = 1f;
                 this.panelGCSMenu.Size = new Size(779, 400);
 
-                if (this.language == 0)
+                if (this.language == KOR)
                 {
                     this.btnGraphExpand.Text = "그래프 크게보기";
                 }
-                else if (this.language == 1)
+                else if (this.language == ENG)
                 {
                     this.btnGraphExpand.Text = "Enlarge graph";
                 }
@@ -1098,11 +1098,11 @@ namespace Demo.WindowsForms
 
         private void buttonLangSel_Click(object sender, EventArgs e)
         {
-            // Swaps between language 0 and 1 and relabels the controls. Text set at other times,
+            // Swaps between KOR and ENG and relabels the controls. Text set at other times,
             // such as status labels and message boxes, uses the language in force at that moment.
-            if (this.language == 0)
+            if (this.language == KOR)
             {
-                this.language = 1;
+                this.language = ENG;
 
                 // Button
                 buttonLangSel.Text = "Change to Korean";
@@ -1126,9 +1126,9 @@ namespace Demo.WindowsForms
                 linkLabelMHIVEURL.Text = "Buy MH-FC V2.2";
                 linkLabel2.Text = "Buy STM32F4 Evaluation kit";
             }
-            else if (this.language == 1)
+            else if (this.language == ENG)
             {
-                this.language = 0;
+                this.language = KOR;
 
                 buttonLangSel.Text = "Change to English";
                 this.label9.Text = "배터리 전압:";

@@ -18,7 +18,7 @@ namespace Demo.WindowsForms
 {
     public partial class MainForm : Form
     {
-        #region HHolds
+        #region Serial port
         /// <summary>
         /// Opens the port chosen in the combo boxes, then unlocks the controls that need a link and
         /// starts the reader thread, the graph thread and the once-a-second link check. If opening

@@ -64,7 +64,7 @@ namespace Demo.WindowsForms
 
         ////////////////////////////////////// Serial Setup Value ////////////////////////////////////////
         private byte[] Header = { 0xFF, 0xFF };
-        private byte[] IDentifier = { 0x03 };
+        private byte[] Identifier = { 0x03 };
         private byte[] Tail = { 0x0D };
 
         System.Media.SoundPlayer CommFailAlert = new System.Media.SoundPlayer(Resources.Alert2);

@@ -278,7 +278,7 @@ namespace Demo.WindowsForms
 					// Without a connection, tiles come only from the local cache. Areas never
 					// cached show no imagery.
 					MainMap.Manager.Mode = AccessMode.CacheOnly;
-					_ = MessageBox.Show("No internet connection available, going to CacheOnly mode.", "GMap.NET - Demo.WindowsForms", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show("No internet connection available, going to CacheOnly mode.", "GMap.NET - Demo.WindowsForms", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 
                 // config map 
@@ -423,13 +423,13 @@ namespace Demo.WindowsForms
                             string dir = Path.GetDirectoryName(path);
                             if (!Directory.Exists(dir))
                             {
-                                _ = Directory.CreateDirectory(dir);
+                                Directory.CreateDirectory(dir);
                             }
 
                             using (FileStream output = File.Create(path, (int)stream.Length))
                             {
                                 byte[] buffer = new byte[stream.Length];
-                                _ = stream.Read(buffer, 0, buffer.Length);
+                                stream.Read(buffer, 0, buffer.Length);
                                 output.Write(buffer, 0, buffer.Length);
                             }
                         }
@@ -438,7 +438,7 @@ namespace Demo.WindowsForms
 
                 if (!string.IsNullOrEmpty(startFile))
                 {
-                    _ = Process.Start(startFile);
+                    Process.Start(startFile);
                 }
 
                 return true;
@@ -832,7 +832,7 @@ namespace Demo.WindowsForms
             }
             catch (Exception ex)
             {
-                _ = MessageBox.Show("incorrect coordinate format: " + ex.Message);
+                MessageBox.Show("incorrect coordinate format: " + ex.Message);
             }
         }
         #endregion
@@ -847,7 +847,7 @@ namespace Demo.WindowsForms
                 GeoCoderStatusCode status = MainMap.SetPositionByKeywords(textBoxGeo.Text);
                 if (status != GeoCoderStatusCode.G_GEO_SUCCESS)
                 {
-                    _ = MessageBox.Show("Geocoder can't find: '" + textBoxGeo.Text + "', reason: " + status.ToString(), "GMap.NET", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show("Geocoder can't find: '" + textBoxGeo.Text + "', reason: " + status.ToString(), "GMap.NET", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
         }

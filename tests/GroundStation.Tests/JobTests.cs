@@ -1,5 +1,5 @@
-// One short test for each job of the ground station, numbered J01-J25 as the jobs are, through
-// the real form; the links, log folders and device manager (J17-J19) shell out and have none.
+// One short test for each job of the ground station, through the real form; the links, log
+// folders and device manager shell out and have none.
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -24,7 +24,7 @@ namespace GroundStation.Tests
     public class JobTests : FormTest
     {
         [Fact]
-        public void J01_StartShowsMapMenusAndCacheOnlyNotice()
+        public void StartShowsMapMenusAndCacheOnlyNotice()
         {
             Assert.Equal(new[] { "No internet connection available, going to CacheOnly mode." }, StartBoxes);
             Ui.Do(() =>
@@ -40,7 +40,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J02_RescanListsThePorts()
+        public void RescanListsThePorts()
         {
             Ui.Do(() => C<ComboBox>("comboBoxComPort").Items.Add("stale"));
             Click("buttonRescan");
@@ -48,7 +48,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J03_ConnectAndDisconnect()
+        public void ConnectAndDisconnect()
         {
             StartFc();
             Set("comboBoxComPort", Dir + "/gs");
@@ -69,7 +69,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J04_AttitudeFrameSetsAltitudeAndDroneMarker()
+        public void AttitudeFrameSetsAltitudeAndDroneMarker()
         {
             Connect();
             Fc(Gps(37.5, 127.25, 1200), Attitude(1000, -500, 9000, 125));
@@ -89,7 +89,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J05_GpsFramesSetLabelsHomeDistanceAndTrail()
+        public void GpsFramesSetLabelsHomeDistanceAndTrail()
         {
             Connect();
             Fc(Gps(37.5, 127.0, 1150, 1, 2, 0, 1));
@@ -111,7 +111,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J06_SilenceTurnsTheLinkLabelRed()
+        public void SilenceTurnsTheLinkLabelRed()
         {
             Connect();
             Fc(Gps(37.5, 127.0, 1150));
@@ -122,7 +122,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J07_RequestGainsAndFillReceivedBoxes()
+        public void RequestGainsAndFillReceivedBoxes()
         {
             Connect();
             var buttons = Loops.Select(l => "btnRequestGain" + l).Concat(new[] { "buttonRequestAllGain" }).ToArray();
@@ -149,7 +149,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J08_SendGainsLogsThemAndRefusesBadInput()
+        public void SendGainsLogsThemAndRefusesBadInput()
         {
             Connect();
             Set("textBoxGainRollInnerP", "1.5");
@@ -168,7 +168,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J09_CopyReceivedGainsWarnsOnANonNumber()
+        public void CopyReceivedGainsWarnsOnANonNumber()
         {
             var boxes = Loops.SelectMany(l => "PID".Select(k => l + k)).ToArray();
             for (int i = 0; i < 18; i++)
@@ -183,13 +183,13 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J10_GainKeyFilter()
+        public void GainKeyFilter()
         {
             Assert.Equal("1.2-3+", Type("textBoxGainRollOuterI", "a1.2.-3-+x+"));
         }
 
         [Fact]
-        public void J11_GainsKeptBetweenRuns()
+        public void GainsKeptBetweenRuns()
         {
             Check("checkBoxRPCoupling", false);
             var boxes = Loops.SelectMany(l => "PID".Select(k => "textBoxGain" + l + k)).ToArray();
@@ -207,7 +207,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J12_SensorLogsGetHeaderAndARowPerFrame()
+        public void SensorLogsGetHeaderAndARowPerFrame()
         {
             Connect();
             Click("buttonFileSave");
@@ -226,7 +226,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J13_GraphPlotsTheChosenValuesAndEnlarges()
+        public void GraphPlotsTheChosenValuesAndEnlarges()
         {
             Connect();
             var pane = Ui.Get(() => C<ZedGraphControl>("GraphSensors").GraphPane);
@@ -261,7 +261,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J14_TerminalShowsAndSendsBytes()
+        public void TerminalShowsAndSendsBytes()
         {
             Connect();
             Check("checkBoxEnableTerminal");
@@ -288,7 +288,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J15_LanguageButtonSwitchesCaptions()
+        public void LanguageButtonSwitchesCaptions()
         {
             string[] names = { "buttonLangSel", "label9", "linkLabel1" };
             Click("buttonLangSel");
@@ -298,7 +298,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J16_LicenceTextInTheCurrentLanguage()
+        public void LicenceTextInTheCurrentLanguage()
         {
             Click("buttonLicense");
             Click("buttonLangSel");
@@ -311,7 +311,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J20_MapZoomsMovesAndChangesType()
+        public void MapZoomsMovesAndChangesType()
         {
             Ui.Do(() => C<TrackBar>("trackBar1").Value = 1500);
             Assert.Equal(15, Ui.Get(() => Map.Zoom));
@@ -334,7 +334,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J21_MarkersFollowClicksAndTurnRedOnHover()
+        public void MarkersFollowClicksAndTurnRedOnHover()
         {
             var marker = C<GMapMarker>("currentMarker");
             var objects = C<GMapOverlay>("objects").Markers;
@@ -386,7 +386,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J22_FindAPlace()
+        public void FindAPlace()
         {
             Set("textBoxGeo", "busan");
             Key("textBoxGeo", '\r');
@@ -397,7 +397,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J23_CacheExportsClearsImportsPrefetchesAndHosts()
+        public void CacheExportsClearsImportsPrefetchesAndHosts()
         {
             Click("button11");
             Assert.Equal(new[] { "Select map area holding ALT" }, Ui.Boxes());
@@ -475,7 +475,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J24_PanelCaptionsExpandAndCollapse()
+        public void PanelCaptionsExpandAndCollapse()
         {
             var gcs = C<BSE.Windows.Forms.Panel>("panelGCSMenu");
             var terminal = C<CheckBox>("checkBoxEnableTerminal");
@@ -506,7 +506,7 @@ namespace GroundStation.Tests
         }
 
         [Fact]
-        public void J25_CloseSavesGainsAndStopsEverything()
+        public void CloseSavesGainsAndStopsEverything()
         {
             Connect();
             Click("buttonFileSave");
